@@ -1,0 +1,27 @@
+/*
+ * Plays the menu character's animations by queuing the idle, fart, happy and round clips every
+ * frame, each cross-fading in after the clip before it.
+ */
+using UnityEngine;
+
+public class MenuAnimation : MonoBehaviour {
+
+	public string[] str;
+	public Animation anim;
+	bool ans;
+
+	public string randomvalue;
+	void Start () 
+	{
+		anim = GetComponent<Animation>();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		anim.CrossFadeQueued ("Idel animation");
+		anim.CrossFadeQueued ("fart animation");
+		anim.CrossFadeQueued ("happy animation");
+		anim.CrossFadeQueued ("animation round");
+	}
+}
