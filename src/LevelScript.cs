@@ -266,7 +266,7 @@ public class LevelScript : MonoBehaviour
 			int z = im.transform.FindChild("Spring_4").transform.childCount;
 			if (g == 0 && t == 0 && w == 0 && z == 0)
 			{
-				ball.GetComponent<BallScript>().Gameover();
+				ball.GetComponent<BallScript>().ScoreBoard();
 			}
 		}
 
@@ -278,8 +278,8 @@ public class LevelScript : MonoBehaviour
 
 		if (clist.Count > 10)
 		{
+			Destroy(clist[0]);
 			clist.Remove(clist[0]);
-			Destroy(st);
 		}
 
 		if (Isbrick == true)
@@ -292,8 +292,8 @@ public class LevelScript : MonoBehaviour
 		clist2.Add(st1);
 		if (clist2.Count > 1)
 		{
+			Destroy(clist2[0]);
 			clist2.Remove(clist2[0]);
-			Destroy(st1);
 		}
 
 		if (AestroidScript.aestrocol)
@@ -361,7 +361,7 @@ public class LevelScript : MonoBehaviour
 				s = 0;
 				if (RopeCreate.score >= 50)
 				{
-					ball.GetComponent<BallScript>().Gameover();
+					ball.GetComponent<BallScript>().ScoreBoard();
 					CancelInvoke("DuckGenerate");
 				}
 				else
@@ -468,7 +468,7 @@ public class LevelScript : MonoBehaviour
         {
             
             
-            ball.GetComponent<BallScript>().Gameover();
+            ball.GetComponent<BallScript>().ScoreBoard();
             CancelInvoke("Juggletimer");
     
         }
@@ -488,8 +488,8 @@ public IEnumerator waitGenerate(GameObject star2)  //...genertation of stars
 		clist1.Add(st1);
 		     if (clist1.Count > 8)
 		     {
+		     	Destroy(clist1[0]);
 		     	clist1.Remove(clist1[0]);
-		     	Destroy(st1);
 		     }
     }
 
@@ -557,7 +557,7 @@ public IEnumerator waitGenerate(GameObject star2)  //...genertation of stars
         if (CritterScript.IsOver)
         {
             Debug.Log("critter win scrreen");
-            ball.GetComponent<BallScript>().Gameover();
+            ball.GetComponent<BallScript>().ScoreBoard();
         }
 
 	}

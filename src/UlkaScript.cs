@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class UlkaScript : MonoBehaviour {
 
-	GameObject ulka;
-	GameObject aestro1;
+	public GameObject ulka;
+	public GameObject aestro1;
 	// Use this for initialization
 	void Start () {
 	}
