@@ -71,6 +71,8 @@ public static class Host
 			case "look":
 				Look();
 				break;
+			case "":
+				break;
 			default:
 				Console.WriteLine("unknown command: " + line);
 				break;
