@@ -199,15 +199,17 @@ namespace UnityEngine
 
 		public void Play(bool withChildren)
 		{
-			foreach (var p in withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this }) p.Play();
+			foreach (var p in Systems(withChildren)) p.Play();
 		}
 
 		public void Clear()
 		{
-			foreach (var p in GetComponentsInChildren<ParticleSystem>()) p.started = double.NegativeInfinity;
+			foreach (var p in Systems(true)) p.started = double.NegativeInfinity;
 		}
 
-		public bool IsAlive(bool withChildren) => (withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this }).Any(p => Engine.clock - p.started < p.duration);
+		public bool IsAlive(bool withChildren) => Systems(withChildren).Any(p => Engine.clock - p.started < p.duration);
+
+		ParticleSystem[] Systems(bool withChildren) => withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this };
 	}
 
 	// Every clip lasts one second of scaled time; queued clips follow each other.
