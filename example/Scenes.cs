@@ -173,7 +173,7 @@ static class Scenes
 		level.brick = Prefab("brick");
 		level.brick.tag = "rock";
 		var debris = Effect("rockcol");
-		for (int i = 1; i <= 4; i++)
+		for (int i = 1; i <= 9; i++)
 		{
 			var brick = Make("Brick" + i, level.brick, typeof(BoxCollider2D), typeof(BrickScript));
 			brick.tag = "brick0";

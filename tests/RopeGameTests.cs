@@ -337,7 +337,8 @@ public class RopeGameTests : Play
 		Assert.False(Find("Brick1"));
 		Assert.True(Find("rockcol(Clone)"));
 		Assert.Equal(1, RopeCreate.score);
-		Do("hit Ball | Planet", "wait 3.5");
+		for (int i = 2; i <= 9; i++) Do("hit Ball | Brick" + i, "wait 0.02");
+		Assert.Contains("wintext: Level Completed..!!", Do("hit Ball | Planet", "wait 1", "look"));
 		Assert.True(LevelScript.IsWin);
 		Assert.True(Find("winpanel"));
 	}
