@@ -8,7 +8,7 @@ public class ActiveSelf : MonoBehaviour
 	Transform[] childs;
 	void Awake()
 	{
-		childs = GetComponentsInChildren<Transform>();	
+		childs = GetComponentsInChildren<Transform>(true);	
 	}
 	void OnEnable()
 	{

@@ -110,7 +110,7 @@ public class Facebookconnect : MonoBehaviour
         string text;
         if (result.Error != null)
         {
-           text = result.Text;
+           return;
         }
         else
         {

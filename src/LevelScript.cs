@@ -267,6 +267,7 @@ public class LevelScript : MonoBehaviour
 			if (g == 0 && t == 0 && w == 0 && z == 0)
 			{
 				ball.GetComponent<BallScript>().ScoreBoard();
+				Pin = false;
 			}
 		}
 
@@ -296,7 +297,7 @@ public class LevelScript : MonoBehaviour
 			clist2.Remove(clist2[0]);
 		}
 
-		if (AestroidScript.aestrocol)
+		if (AestroidScript.aestrocol && !IsInvoking("Earthquak"))
 		{
             Debug.Log("aestrocol" + AestroidScript.aestrocol);
 			InvokeRepeating("Earthquak", 0f, 1.000f);
@@ -362,7 +363,7 @@ public class LevelScript : MonoBehaviour
 				if (RopeCreate.score >= 50)
 				{
 					ball.GetComponent<BallScript>().ScoreBoard();
-					CancelInvoke("DuckGenerate");
+					CancleAllinvoks();
 				}
 				else
 				{
@@ -408,13 +409,13 @@ public class LevelScript : MonoBehaviour
 			{
 				IsWin = true;
 				ball.GetComponent<BallScript>().ScoreBoard();
-				CancelInvoke("DuckGenerate");
+				CancleAllinvoks();
 			}
 			else
 			{
 				IsWin = false;
 				ball.GetComponent<BallScript>().ScoreBoard();
-				CancelInvoke("DuckGenerate");
+				CancleAllinvoks();
 			}
 		}
 		if (gameTime >= 120)
@@ -478,7 +479,7 @@ public class LevelScript : MonoBehaviour
 
 	public void CancleAllinvoks()
 	{
-		CancelInvoke("DuckGenerate");
+		CancelInvoke();
 	}
 
 public IEnumerator waitGenerate(GameObject star2)  //...genertation of stars

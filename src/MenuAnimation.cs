@@ -1,6 +1,6 @@
 /*
- * Plays the menu character's animations by queuing the idle, fart, happy and round clips every
- * frame, each cross-fading in after the clip before it.
+ * Plays the menu character's animations by queuing the idle, fart, happy and round clips whenever
+ * none is playing, each cross-fading in after the clip before it.
  */
 using UnityEngine;
 
@@ -19,6 +19,7 @@ public class MenuAnimation : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
+		if (anim.isPlaying) return;
 		anim.CrossFadeQueued ("Idel animation");
 		anim.CrossFadeQueued ("fart animation");
 		anim.CrossFadeQueued ("happy animation");

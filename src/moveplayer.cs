@@ -267,11 +267,11 @@ string svalue;
 
 					handle.transform.position = Vector3.Lerp(handle.transform.position, ab, Time.deltaTime * 10);
 
-				if (Input.mousePosition.x > 385)
+				if (Input.mousePosition.x > screenwidth / 2)
 				{
 					anim.Play("left animation");
 				}
-				if (Input.mousePosition.x < 385)
+				if (Input.mousePosition.x < screenwidth / 2)
 				{  
 					anim.Play("right move ");
 				}

@@ -72,7 +72,7 @@ public class prefebs : MonoBehaviour
 
 			moveplayer.sec = Mathf.FloorToInt(gameTimer);
 
-			gameTimer += Time.deltaTime;
+			gameTimer = Time.timeSinceLevelLoad - 5;
 
 			GameObject.Find("bar").GetComponent<Image>().fillAmount = Mathf.Lerp(GameObject.Find("bar").GetComponent<Image>().fillAmount, 0, (Time.deltaTime * 0.009f));
 

@@ -234,6 +234,15 @@ namespace UnityEngine
 
 		public void CrossFadeQueued(string animation) => PlayQueued(animation);
 
+		public bool isPlaying
+		{
+			get
+			{
+				Advance();
+				return clips.Count > 0;
+			}
+		}
+
 		public bool IsPlaying(string name)
 		{
 			Advance();

@@ -124,6 +124,8 @@ public class ChickenGameTests : Play
 		}
 		var expected = new[] { 1 / 24f, 1 / 21f, 1 / 18f, 1 / 16f, 1 / 13f, 1 / 9f, 1 / 6f };
 		for (int i = 0; i < steps.Count; i++) Assert.Equal(expected[i], steps[i], 4);
+		Do("wait 0.5");
+		Assert.Equal(77, moveplayer.sec);
 	}
 
 	[Theory]

@@ -308,6 +308,8 @@ public class RopeGameTests : Play
 		Assert.True(Find("rest"));
 		Draw(640, 360, 740, 360);
 		Assert.Equal(0, Count("rubber(Clone)"));
+		Do("wait 61");
+		Assert.False(Find("winpanel"));
 	}
 
 	[Fact]
