@@ -36,7 +36,7 @@ public class backtiling : MonoBehaviour {
 
                 // The step is per frame, so real scroll speed also depends on frame rate; at 60
                 // fps, 0.005 gives 0.3 texture units a second.
-                if (Time.timeSinceLevelLoad * count >= 0f && Time.timeSinceLevelLoad * count <= 10.99f)
+                if (Time.timeSinceLevelLoad * count >= 0f && Time.timeSinceLevelLoad * count < 11f)
                 {
                     // Renderer.material gives this renderer its own material instance, so the
                     // offset change stays on this object.
@@ -45,37 +45,37 @@ public class backtiling : MonoBehaviour {
 
 
 
-                else if (Time.timeSinceLevelLoad * count >= 11f && Time.timeSinceLevelLoad * count <= 20.99f)
+                else if (Time.timeSinceLevelLoad * count >= 11f && Time.timeSinceLevelLoad * count < 21f)
                 {
                     // Each later tier covers ten more seconds with a larger step, rising from
                     // 0.007 to 0.023.
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.007f);
                 }
-                else if (Time.timeSinceLevelLoad * count >= 21f && Time.timeSinceLevelLoad * count <= 30.99f)
+                else if (Time.timeSinceLevelLoad * count >= 21f && Time.timeSinceLevelLoad * count < 31f)
                 {
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.009f);
                 }
-                else if (Time.timeSinceLevelLoad * count >= 31f && Time.timeSinceLevelLoad * count <= 40.99f)
+                else if (Time.timeSinceLevelLoad * count >= 31f && Time.timeSinceLevelLoad * count < 41f)
                 {
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.011f);
                 }
-                else if (Time.timeSinceLevelLoad * count >= 41f && Time.timeSinceLevelLoad * count <= 50.99f)
+                else if (Time.timeSinceLevelLoad * count >= 41f && Time.timeSinceLevelLoad * count < 51f)
                 {
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.013f);
                 }
-                else if (Time.timeSinceLevelLoad * count >= 51 && Time.timeSinceLevelLoad * count <= 60.99)
+                else if (Time.timeSinceLevelLoad * count >= 51 && Time.timeSinceLevelLoad * count < 61f)
                 {
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.016f);
                 }
-                else if (Time.timeSinceLevelLoad * count >= 61f && Time.timeSinceLevelLoad * count <= 70.99f)
+                else if (Time.timeSinceLevelLoad * count >= 61f && Time.timeSinceLevelLoad * count < 71f)
                 {
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.019f);
                 }
-                else if (Time.timeSinceLevelLoad * count >= 71f && Time.timeSinceLevelLoad * count <= 80.99f)
+                else if (Time.timeSinceLevelLoad * count >= 71f && Time.timeSinceLevelLoad * count < 81f)
                 {
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.021f);
                 }
-                else if (Time.timeSinceLevelLoad * count >= 81f && Time.timeSinceLevelLoad * count <= 90.99f)
+                else if (Time.timeSinceLevelLoad * count >= 81f && Time.timeSinceLevelLoad * count < 91f)
                 {
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.023f);
                 }
@@ -85,7 +85,7 @@ public class backtiling : MonoBehaviour {
                 {
 
 
-                    // Past 90.99 seconds the step holds at its top value of 0.025.
+                    // From 91 seconds on, the step holds at its top value of 0.025.
                     this.transform.GetComponent<Renderer>().material.mainTextureOffset += new Vector2(0f, 0.025f);
 
                 }

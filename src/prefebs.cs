@@ -77,32 +77,32 @@ public class prefebs : MonoBehaviour
 			GameObject.Find("bar").GetComponent<Image>().fillAmount = Mathf.Lerp(GameObject.Find("bar").GetComponent<Image>().fillAmount, 0, (Time.deltaTime * 0.009f));
 
 			//0 - 11
-			if (Time.timeSinceLevelLoad * count >= 0 && Time.timeSinceLevelLoad * count <= 10.99f)
+			if (Time.timeSinceLevelLoad * count >= 0 && Time.timeSinceLevelLoad * count < 11f)
 			{
 				transform.Translate(Vector3.forward / 24);
 			}
 			//11-20
-			else if (Time.timeSinceLevelLoad * count >= 11 && Time.timeSinceLevelLoad * count <= 20.99f)
+			else if (Time.timeSinceLevelLoad * count >= 11 && Time.timeSinceLevelLoad * count < 21f)
 			{
 				transform.Translate(Vector3.forward / 21);
 			}
 			//21-30
-			else if (Time.timeSinceLevelLoad * count >= 21 && Time.timeSinceLevelLoad * count <= 30.99f)
+			else if (Time.timeSinceLevelLoad * count >= 21 && Time.timeSinceLevelLoad * count < 31f)
 			{
 				transform.Translate(Vector3.forward / 18);
 			}
 			//31-40
-			else if (Time.timeSinceLevelLoad * count >= 31 && Time.timeSinceLevelLoad * count <= 40.99f)
+			else if (Time.timeSinceLevelLoad * count >= 31 && Time.timeSinceLevelLoad * count < 41f)
 			{
 				transform.Translate(Vector3.forward / 16);
 			}
 			//41-60
-			else if (Time.timeSinceLevelLoad * count >= 41 && Time.timeSinceLevelLoad * count <= 60.99f)
+			else if (Time.timeSinceLevelLoad * count >= 41 && Time.timeSinceLevelLoad * count < 61f)
 			{
 				transform.Translate(Vector3.forward / 13);
 			}
 			//61-80
-			else if (Time.timeSinceLevelLoad * count >= 61 && Time.timeSinceLevelLoad * count <= 80.99f)
+			else if (Time.timeSinceLevelLoad * count >= 61 && Time.timeSinceLevelLoad * count < 81f)
 			{
 				transform.Translate(Vector3.forward / 9);
 			}
